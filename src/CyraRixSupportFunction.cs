@@ -1,0 +1,26 @@
+/// <summary>
+/// Keys into CyraRixCallbackUnity's support map. Only the first eight get defaults there; the last
+/// two read false until the SDK reports them.
+/// </summary>
+public class CyraRixSupportFunction
+{
+    public static string FUNC_showUserCenter = "showUserCenter";
+
+    public static string FUNC_showGameCenter = "showGameCenter";
+
+    public static string FUNC_showFloatBar = "showFloatBar";
+
+    public static string FUNC_hideFloatBar = "hideFloatBar";
+
+    public static string FUNC_logout = "logout";
+
+    public static string FUNC_switchUser = "switchUser";
+
+    public static string FUNC_showBBS = "showBBS";
+
+    public static string FUNC_showPlatformExitDialog = "showPlatformExitDialog";
+
+    public static string FUNC_showQqSVipPay = "QQSVipPay";
+
+    public static string FUNC_copyClipboardText = "copyClipboardText";
+}
