@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CyraRix
+public class CyraRix : Assets.Plugins.SDKManager.IPlatformSdk
 {
 
 	private static CyraRix _instance = null;
@@ -376,6 +376,38 @@ public class CyraRix
     public void LogRoleLevel(string roleLevel, string serverId)
     {
         CallCyraRixAndroidFunction("logRoleLevel", new object[] { roleLevel, serverId });
+    }
+
+    public void Init()
+    {
+    }
+
+    public void BannerAds()
+    {
+    }
+
+    public void NetworkType()
+    {
+    }
+
+    public void ActivityOpenLog()
+    {
+    }
+
+    public void OpenLoginBeforeLog()
+    {
+    }
+
+    public void Operator()
+    {
+    }
+
+    public void IsAgreeTermsOfUse()
+    {
+    }
+
+    public void CleanCustomerLogin()
+    {
     }
 
     /// <summary>

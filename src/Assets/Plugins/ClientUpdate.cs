@@ -712,7 +712,7 @@ namespace Assets.Plugins
             }
 
             UpdateView.Instance.labelLoading.text = LanguageManager.GetWord("UpdateView.IsInstallingNewClient");
-            SDKManager.instance.InstallApk(_localApkPath);
+            com.game.SDK.SDKManager.instance.InstallApk(_localApkPath);
             UpdateView.Instance.button.transform.FindChild("label").GetComponent<UILabel>().text = LanguageManager.GetWord("UpdateView.Install");
             UpdateView.Instance.button.SetActive(true);
             yield return 0;

@@ -175,7 +175,7 @@ namespace Assets.Plugins.SDKManager
                 _androidSdkBase = new AndroidSdkBase();
             }
 
-            _androidSdkBase.CallAndroidFunction(functionName);
+            _androidSdkBase.CallAndroidFunction(functionName, args);
         }
 
         public void InitSupportFuncCallBackUnity()

@@ -1,5 +1,4 @@
 using com.game.start;
-using Assets.Scripts.Common.Log;
 using UnityEngine;
 
 namespace Assets.Plugins.SDKManager

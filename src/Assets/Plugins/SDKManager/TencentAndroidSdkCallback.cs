@@ -3,8 +3,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using com.game.start;
 using com.tencent.tss.sdk;
-using Common;
-using Common.Log;
 using UnityEngine;
 
 namespace Assets.Plugins.SDKManager

@@ -59,7 +59,7 @@ namespace com.game.start
             switch (RunMode)
             {
                 case SdkRunMode.RunModeUnion:
-                    NGUITools.AddMissingComponent<UnionAndroidSdkCallback>(this.gameObject);
+                    NGUITools.AddMissingComponent<CyraRixCallbackUnity>(this.gameObject);
                     break;
                 case SdkRunMode.RunModeKr:
                 case SdkRunMode.RunModeKakao:
@@ -70,6 +70,11 @@ namespace com.game.start
                     break;
                 case SdkRunMode.RunModeEn:
                     NGUITools.AddMissingComponent<EnAndroidSdkCallback>(this.gameObject);
+                    break;
+                case SdkRunMode.RunModeShouQ:
+                case SdkRunMode.RunModeWeiXin:
+                case SdkRunMode.RunModeGuest:
+                    NGUITools.AddMissingComponent<TencentAndroidSdkCallback>(this.gameObject);
                     break;
                 default:
                     break;

@@ -169,7 +169,7 @@
                     _androidSdkBase = new AndroidSdkBase();
                 }
 
-                _androidSdkBase.CallAndroidFunction(functionName);
+                _androidSdkBase.CallAndroidFunction(functionName, args);
             }
 
             public void InitSupportFuncCallBackUnity()
