@@ -11,6 +11,7 @@ using Assets.Plugins;
 using Assets.Plugins.SDKManager;
 using Assets.Plugins.SDKManager.NativeSdk;
 using Assets.Plugins.SDKManager.Platform;
+using com.game.module;
 using com.game.start;
 using UnityEngine;
 using Xunit;
@@ -54,7 +55,7 @@ public abstract class World
         AppStart.Plantform = string.Empty;
         ClientUpdate.ServerAssetVersionForTest = null;
         CyraRixCallbackUnity.Instance = null;
-        foreach (Type singleton in new Type[] { typeof(CyraRix), typeof(NativeSdkManager), typeof(PlatformSdkManager), typeof(PlatformSdkCallbackManager) })
+        foreach (Type singleton in new Type[] { typeof(CyraRix), typeof(NativeSdkManager), typeof(PlatformSdkManager), typeof(PlatformSdkCallbackManager), typeof(UpdateView) })
         {
             singleton.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
@@ -80,7 +81,12 @@ public abstract class World
     /// </summary>
     public static bool RunUntil(Func<bool> done)
     {
-        for (int frame = 0; frame < 2000 && !done(); frame++)
+        return RunUntil(done, 2000);
+    }
+
+    public static bool RunUntil(Func<bool> done, int frames)
+    {
+        for (int frame = 0; frame < frames && !done(); frame++)
         {
             Host.Frame();
             Thread.Sleep(5);
