@@ -80,8 +80,11 @@ public class StartTests : World
     }
 
     [Fact]
-    public void TencentModesAddTheTencentReceiver()
+    public void UnionAndTencentModesAddTheirReceivers()
     {
+        AppStart.RunMode = SdkRunMode.RunModeUnion;
+        Assert.NotNull(StartApp().GetComponent<CyraRixCallbackUnity>());
+        Assert.IsType<CyraRix>(PlatformSdk());
         AppStart.RunMode = SdkRunMode.RunModeWeiXin;
         Assert.NotNull(StartApp().GetComponent<TencentAndroidSdkCallback>());
     }

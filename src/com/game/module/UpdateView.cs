@@ -88,9 +88,15 @@ namespace com.game.module
             ShowSize(done);
         }
 
+        /// <summary>
+        /// The total stays as set until the download knows its own.
+        /// </summary>
         public void UpdatethreadDownload(ThreadDownloadPoint download)
         {
-            totalSize = download.totalSize;
+            if (download.totalSize > 0)
+            {
+                totalSize = download.totalSize;
+            }
             ShowSize(download.downloadSize);
         }
 
