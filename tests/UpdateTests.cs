@@ -77,6 +77,20 @@ public class UpdateTests : World
     }
 
     [Fact]
+    public void ACompletePatchOnDiskIsNotFetchedAgainAndOverwritesOldFiles()
+    {
+        byte[] patch = Zip("UI/patched.txt", "new");
+        File.WriteAllBytes(Path.Combine(Persistent, "v100_v101.zip"), patch);
+        Directory.CreateDirectory(Path.Combine(Persistent, "UI"));
+        File.WriteAllText(Path.Combine(Persistent, "UI/patched.txt"), "old");
+        Serve("Android/Version/Version.assetbundle", NewerAssets);
+        Serve("Android/1_0_1/v100_v101.zip", new byte[patch.Length]);
+        StartApp();
+        Assert.True(RunUntil(delegate { return AppStart.UpdateFinished; }));
+        Assert.Equal("new", Persisted("UI/patched.txt"));
+    }
+
+    [Fact]
     public void AnUnreachableServerStillStartsTheGame()
     {
         Program.WriteCodeBundle(Persistent);
