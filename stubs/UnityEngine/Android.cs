@@ -18,7 +18,7 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             string call = methodName + "(" + string.Join(", ", args) + ")";
-            Host.Activity.Calls.Add(call);
+            Calls.Add(call);
             Debug.Log("activity: " + call);
         }
 
