@@ -1,4 +1,5 @@
-// The engine's part for a start, and no more: sets the platform and the paths, writes the code bundle,
+// The engine's part for a start, and no more: sets the platform and the paths, writes the code bundle
+// into the StreamingAssets of its own copy of src/Assets (where a build ships it),
 // creates the GameObject with AppStart and runs frames until the game's code has started.
 // Usage: dotnet run --project example -- [PLATFORM] [PERSISTENT_DATA_FOLDER]
 using System;
@@ -17,9 +18,9 @@ public static class Program
         {
             Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[0]);
         }
-        Application.dataPath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../src/Assets"));
+        Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Assets");
         Application.persistentDataPath = args.Length > 1 ? Path.GetFullPath(args[1]) : Path.Combine(Path.GetTempPath(), "game-example");
-        WriteCodeBundle(Application.persistentDataPath);
+        WriteCodeBundle(Application.streamingAssetsPath);
 
         GameObject go = new GameObject("AppStart");
         go.AddComponent<AppStart>();
@@ -40,12 +41,12 @@ public static class Program
     /// <summary>
     /// The code bundle as AppStart.GetBytes reads it: a 24-byte header, the game's assembly, an 8-byte trailer.
     /// </summary>
-    public static void WriteCodeBundle(string persistentDataPath)
+    public static void WriteCodeBundle(string folder)
     {
         byte[] code = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll"));
         byte[] bundle = new byte[24 + code.Length + 8];
         Array.Copy(code, 0, bundle, 24, code.Length);
-        string path = Path.Combine(persistentDataPath, AppStart.codeLibFileName);
+        string path = Path.Combine(folder, AppStart.codeLibFileName);
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         File.WriteAllBytes(path, bundle);
     }
