@@ -20,6 +20,7 @@ public static class Program
         }
         Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Assets");
         Application.persistentDataPath = args.Length > 1 ? Path.GetFullPath(args[1]) : Path.Combine(Path.GetTempPath(), "game-example");
+        Directory.CreateDirectory(Application.persistentDataPath); // the engine makes it before the first frame
         WriteCodeBundle(Application.streamingAssetsPath);
 
         GameObject go = new GameObject("AppStart");
