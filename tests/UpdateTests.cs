@@ -91,6 +91,35 @@ public class UpdateTests : World
     }
 
     [Fact]
+    public void AFailedDownloadOrUnpackEndsOnTheFailureWord()
+    {
+        Serve("Android/Version/Version.assetbundle", NewerAssets);
+        foreach (string patch in new string[] { null, "not a zip" })
+        {
+            if (patch != null)
+            {
+                Serve("Android/1_0_1/v100_v101.zip", patch);
+            }
+            Host.Reset();
+            UpdateView.Instance.labelLoading = null;
+            StartApp();
+            Assert.True(RunUntil(delegate { return UpdateView.Instance.labelLoading != null && UpdateView.Instance.labelLoading.text == Word("UpdateFail"); }));
+            Assert.False(AppStart.UpdateFinished);
+            Assert.Null(Persisted("Version.assetbundle"));
+            Assert.Null(Persisted("v100_v101.zip"));
+        }
+
+        Host.Reset();
+        Application.platform = RuntimePlatform.Android;
+        Serve("Android/Version/Version.assetbundle", "apkVersion:1.0.1\nassetVersion:1.0.0\napkUrl:" + ApkUrl + "\napkName:game.apk\n");
+        StartApp();
+        Assert.True(RunUntil(ButtonShown));
+        Click();
+        Assert.True(RunUntil(delegate { return UpdateView.Instance.labelLoading.text == Word("UpdateFail"); }));
+        Assert.DoesNotContain("installApk(" + Application.persistentDataPath + "/game.apk)", Calls);
+    }
+
+    [Fact]
     public void AnUnreachableServerStillStartsTheGame()
     {
         Program.WriteCodeBundle(Persistent);

@@ -533,7 +533,8 @@ namespace Assets.Plugins
                 }
                 view.labelLoading.text = LanguageManager.GetWord("UpdateView.IsDownloading");
                 UpdateAsset();
-                while (isUpdate)
+                // The thread ends without clearing isUpdate when the download or the unpacking fails
+                while (isUpdate && threadDownload.downloadThread.IsAlive)
                 {
                     view.UpdatethreadDownload(threadDownload);
                     if (threadDownload.totalSize > 0 && threadDownload.totalSize <= threadDownload.downloadSize + 1)
@@ -541,6 +542,13 @@ namespace Assets.Plugins
                         UpdateView.Instance.labelLoading.text = LanguageManager.GetWord("UpdateView.IsDecompressing");
                     }
                     yield return 0;
+                }
+                if (isUpdate)
+                {
+                    view.SetInfo(LanguageManager.GetWord("UpdateView.UpdateFail"));
+                    serverversionAsset.assetBundle.Unload(true);
+                    serverversionAsset.Dispose();
+                    yield break;
                 }
 
                 if (!CreateFile(Application.persistentDataPath, versionFileName, serverversionAsset.bytes))
@@ -705,10 +713,15 @@ namespace Assets.Plugins
             }
             UpdateView.Instance.labelLoading.text = LanguageManager.GetWord("UpdateView.IsDownloadingNewClient");
             UpdateApk();
-            while (isUpdate)
+            while (isUpdate && threadDownload.downloadThread.IsAlive)
             {
                 UpdateView.Instance.UpdatethreadDownload(threadDownload);
                 yield return 0;
+            }
+            if (isUpdate)
+            {
+                UpdateView.Instance.SetInfo(LanguageManager.GetWord("UpdateView.UpdateFail"));
+                yield break;
             }
 
             UpdateView.Instance.labelLoading.text = LanguageManager.GetWord("UpdateView.IsInstallingNewClient");
@@ -871,14 +884,23 @@ namespace Assets.Plugins
 
         static void OnUpdateAssetFinish()
         {
-            if (File.Exists(localPatchUrl))
+            try
             {
-                FileStream fs = File.OpenRead(localPatchUrl);
-                Util.DecompressToDirectory(fs, persistentPath);
+                if (File.Exists(localPatchUrl))
+                {
+                    using (FileStream fs = File.OpenRead(localPatchUrl))
+                    {
+                        Util.DecompressToDirectory(fs, persistentPath);
+                    }
+                }
             }
-            if (File.Exists(localPatchUrl))
+            finally
             {
-                File.Delete(localPatchUrl);
+                // A patch that does not unpack is fetched again on the next start
+                if (File.Exists(localPatchUrl))
+                {
+                    File.Delete(localPatchUrl);
+                }
             }
             isUpdate = false;
         }

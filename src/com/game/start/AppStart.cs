@@ -204,12 +204,15 @@ namespace com.game.start
                 Type tp = loadAssemby.GetType("com.game.Main");
                 Component com = this.gameObject.AddComponent(tp);
                 Debug.Log("gameObject.AddComponent(type) main == null " +(com == null));
-                bundle.Unload(true);//释放资源
-                www.Dispose();
             }
             catch (Exception e)
             {
-                Debug.Log("Exception" + e.StackTrace);
+                Debug.LogError("Exception" + e);
+            }
+            finally
+            {
+                bundle.Unload(true);//释放资源
+                www.Dispose();
             }
 
         }
