@@ -291,7 +291,7 @@ namespace Assets.Plugins
 
         static IEnumerator CheckNetwork(UpdateView view)
         {
-            while (NetWorkState == 1)
+            while (NetWorkState == (int)NetWorkStateType.Wait)
             {
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
@@ -299,7 +299,7 @@ namespace Assets.Plugins
                     yield return 3;
                 }
                 else
-                    NetWorkState = 2;
+                    NetWorkState = (int)NetWorkStateType.Wifi;
             }
         }
 

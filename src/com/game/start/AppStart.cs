@@ -98,7 +98,7 @@ namespace com.game.start
             LinkedList<int> linkedlist = new LinkedList<int>();
             string modelname = typeof(XMLParser).ToString();
             Application.targetFrameRate = 30;
-            Screen.sleepTimeout = -1;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             //// 资源热更新协程
             StartCoroutine(ClientUpdate.ClientStart(this.gameObject, APP_Start, false));
             //SDK
