@@ -29,11 +29,11 @@ public class CyraRix : Assets.Plugins.SDKManager.IPlatformSdk
 	{
 		if (Application.platform == RuntimePlatform.Android) {
 			AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject playerActivtiyObj = playerClass.GetStatic<AndroidJavaObject> ("currentActivity");
+			AndroidJavaObject playerActivityObj = playerClass.GetStatic<AndroidJavaObject> ("currentActivity");
 			// Binds to AndroidJavaObject.Call(string, params object[]) on the activity captured
 			// now. Every later call goes to this one activity object, even if the activity is
 			// recreated.
-			_callAndroid = playerActivtiyObj.Call;
+			_callAndroid = playerActivityObj.Call;
 		} 
 	}
 

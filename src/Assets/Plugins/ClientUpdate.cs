@@ -218,7 +218,7 @@ namespace Assets.Plugins
                 commonAsset.Dispose();
                 yield break;
             }
-            AssetBundle commom = commonAsset.assetBundle;
+            AssetBundle common = commonAsset.assetBundle;
             var languagePath = GetLocalAssetBundlePath(language);
             var languageAsset = new WWW(languagePath);
             yield return languageAsset;
@@ -241,7 +241,7 @@ namespace Assets.Plugins
             var logoGameobject = logoAsset.assetBundle.Load("WaitingLogo", typeof(GameObject)) as GameObject;
             if (logoGameobject != null)
             {
-                UIAtlas logoAtals = logoGameobject.GetComponent<UIAtlas>();
+                UIAtlas logoAtlas = logoGameobject.GetComponent<UIAtlas>();
                 UpdateView view = UpdateView.Instance;
 
                 var updateViewPath = GetLocalAssetBundlePath(view.url);
@@ -262,7 +262,7 @@ namespace Assets.Plugins
                     yield break;
                 }
                 view.openView(updateView.assetBundle.mainAsset as GameObject);
-                view.ShowLogo(logoAtals);
+                view.ShowLogo(logoAtlas);
 
                 view.obj.transform.parent = ViewTree.go.transform;
                 view.obj.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -605,8 +605,8 @@ namespace Assets.Plugins
 
         private static string[] GetVersionString(string str)
         {
-            char[] spiltChars = { '\r', '\n' };
-            var strs = str.Split(spiltChars, StringSplitOptions.RemoveEmptyEntries);
+            char[] splitChars = { '\r', '\n' };
+            var strs = str.Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
             string[] vs = new string[4];
             if(strs.Length == 2)
             {
@@ -797,47 +797,45 @@ namespace Assets.Plugins
 
         private static int GetTotalPatchSize()
         {
-            long url = 0;
+            long size = 0;
             try
             {
 
                 var uri = new Uri(updatePatchUrl);
                 var tmpReq = (HttpWebRequest)WebRequest.Create(uri);
                 var response = (HttpWebResponse)tmpReq.GetResponse();
-                long fileSize = response.ContentLength;
+                size = response.ContentLength;
 
                 response.Close();
                 tmpReq.Abort();
-                url = fileSize;
             }
             catch (Exception e)
             {
                 Debug.LogError(e.StackTrace);
                 TestinCrashHelper.LogHandledException(e);
             }
-            return (int)url;
+            return (int)size;
         }
 
         private static int GetTotalApkSize()
         {
-            long url = 0;
+            long size = 0;
             try
             {
                 var uri = new Uri(_openURL);
                 var tmpReq = (HttpWebRequest)WebRequest.Create(uri);
                 var response = (HttpWebResponse)tmpReq.GetResponse();
-                long fileSize = response.ContentLength;
+                size = response.ContentLength;
 
                 response.Close();
                 tmpReq.Abort();
-                url = fileSize;
             }
             catch (Exception e)
             {
                 Debug.LogError(e.StackTrace);
                 TestinCrashHelper.LogHandledException(e);
             }
-            return (int)url;
+            return (int)size;
         }
 
         private static int GetLastDownLoadApkSize()
