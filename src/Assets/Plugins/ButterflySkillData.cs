@@ -12,7 +12,7 @@ namespace Assets.Plugins
         void Start()
         {
             Type tp = AppStart.MainAssembly.GetType("com.game.SkillLogic.ButterflySkill");
-            Component com = this.gameObject.AddComponent(tp);
+            this.gameObject.AddComponent(tp);
 
         }
     }

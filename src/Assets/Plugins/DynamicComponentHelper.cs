@@ -13,8 +13,7 @@ namespace Assets.Plugins
         public Component AddComponent(string componentClassFullName)
         {
             Type type = AppStart.MainAssembly.GetType(componentClassFullName);
-            var component = gameObject.AddComponent(type);
-            return component;
+            return gameObject.AddComponent(type);
         }
     }
 }

@@ -10,8 +10,8 @@ namespace Assets.Plugins.SDKManager
 	public class KoreaUnitePlatformRechargeUtil
 	{
 		/// <summary>
-		/// These dictionaries are declared but never filled or read by the methods shown; the
-		/// lookups below use switch statements instead.
+		/// These dictionaries are declared but never filled or read; the lookups below use switch
+		/// statements instead.
 		/// </summary>
 		private static Dictionary<string, int> dic_google_product; //Google映射
 		private static Dictionary<string, int> dic_nstore_price; //N商店映射价格

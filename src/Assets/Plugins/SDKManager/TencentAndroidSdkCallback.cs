@@ -105,10 +105,9 @@ namespace Assets.Plugins.SDKManager
 
         private bool SendDataToSvr(TssSdk.AntiDataInfo info)
         {
-            // Copies the unmanaged buffer into a managed array of anti_data_len bytes; the int
-            // cast assumes the length fits in an int.
+            // Copies the unmanaged buffer into a managed array of anti_data_len bytes.
             byte[] arr = new byte[info.anti_data_len];
-            Marshal.Copy(info.anti_data, arr, 0, (int)info.anti_data_len);
+            Marshal.Copy(info.anti_data, arr, 0, info.anti_data_len);
             return DoSendDataToSvr(arr, info.anti_data_len);
         }
 

@@ -198,10 +198,9 @@ namespace com.game.start
             try
             {
                 byte[] byteTxt = GetBytes(txt);
-                Assembly loadAssemby=Assembly.Load(byteTxt);
-                MainAssembly = loadAssemby;
-                Debug.Log("load main: assembly == null " + (loadAssemby == null));
-                Type tp = loadAssemby.GetType("com.game.Main");
+                MainAssembly = Assembly.Load(byteTxt);
+                Debug.Log("load main: assembly == null " + (MainAssembly == null));
+                Type tp = MainAssembly.GetType("com.game.Main");
                 Component com = this.gameObject.AddComponent(tp);
                 Debug.Log("gameObject.AddComponent(type) main == null " +(com == null));
             }
